@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace WpfApplication38
+{
+    public partial class App : Application
+    {
+    }
+}
