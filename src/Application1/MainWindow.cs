@@ -30,8 +30,7 @@ namespace WpfApplication38
             var tooltip = d as ToolTip;
             if (tooltip != null)
             {
-                var enable = (bool)e.NewValue;
-                if (enable)
+                if ((bool)e.NewValue)
                 {
                     tooltip.Opened += tooltip_Opened;
                 }
